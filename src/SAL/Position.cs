@@ -2,7 +2,7 @@ using System;
 using System.Diagnostics.CodeAnalysis;
 
 using Rendario.Common.Metadata;
-using Rendario.Common.Quantities;
+using Rendario.Types;
 
 namespace Rendario.Applications.SAL
 {
@@ -385,8 +385,7 @@ namespace Rendario.Applications.SAL
         private string GetNanometersText(double value)
         {
             string retval;
-            double nmValue = Math.Round(value, 9, MidpointRounding.AwayFromZero)
-                / 1e-9;
+            double nmValue = Math.Round(value / 1e-9, MidpointRounding.AwayFromZero);
 
             if (Math.Abs(nmValue) >= 1000.0)
             {

@@ -1,9 +1,7 @@
 using System;
 
-using Rendario.Common.Metadata.MetadataQuantified;
 
 
-using Rendario.Common.Quantities;
 namespace Rendario.Applications.Perseus.Project
 {
     [Serializable]

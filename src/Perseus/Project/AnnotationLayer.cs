@@ -1,10 +1,7 @@
 using System;
 using System.Drawing;
 
-using Rendario.Applications.Perseus.Plugin.LA.Manager;
 
-using Rendario.Common.Metadata.MetadataQuantified;
-using Rendario.Common.Quantities;
 
 using Rendario.Applications.SAL;
 

@@ -3,7 +3,6 @@
  * ImageLayerBase. The derived layers add file references and, for large and pyramid images, a
  * vertical field width. All are Serializable, so they persist with the project.
  */
-using Rendario.Applications.Perseus.PegasusIO;
 using Rendario.Applications.SAL;
 using Rendario.Types;
 using System;

@@ -2,7 +2,6 @@ using System;
 using System.Runtime.Serialization;
 using PerseusDrawing = System.Drawing;
 using PerseusDrawing2D = System.Drawing.Drawing2D;
-using Rendario.Common.Quantities;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Drawing.Imaging;

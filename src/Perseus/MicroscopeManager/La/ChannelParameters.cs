@@ -2,7 +2,7 @@ namespace Rendario.Applications.Perseus.MicroscopeManager.La
 {
     using System.Collections.Generic;
     using System.Windows.Media;
-    using Rendario.Applications.Perseus.Plugin.LA.Manager;
+    using Rendario.Applications.Perseus.Interfaces;
     using Rendario.Types;
 
     public class ChannelParameters
