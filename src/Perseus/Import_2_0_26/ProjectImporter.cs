@@ -9,7 +9,7 @@ namespace Rendario.Applications.Perseus.Import_2_0_26
 {
     public class ProjectImporter
     {
-        private static PerseusProject Read(string projectPath)
+        public static PerseusProject Read(string projectPath)
         {
             var ci = Thread.CurrentThread.CurrentCulture;
             Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
