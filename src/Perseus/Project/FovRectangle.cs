@@ -9,7 +9,6 @@
 using System.Drawing;
 using System.Windows;
 using System.Windows.Media;
-using Rendario.Applications.Perseus.PegasusIO;
 using Rendario.Types;
 
 namespace Rendario.Applications.Perseus.Project
@@ -287,7 +286,7 @@ namespace Rendario.Applications.Perseus.Project
                     new System.Windows.Point(Left.RawValue, Bottom.RawValue),
                     new System.Windows.Point(Left.RawValue, Top.RawValue),
                 };
-            Matrix matrix = new Matrix();
+            Matrix matrix = Matrix.Identity;
             matrix.RotateAt(Angle.GetValue(AngleUnit.Degrees), 0, 0);
             matrix.Transform(points);
 

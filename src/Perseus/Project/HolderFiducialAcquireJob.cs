@@ -1,7 +1,7 @@
 /*
  * Job record for acquiring holder fiducials. It carries the marks to visit, the microscope
- * platform, the beam type, the horizontal field width and extra named parameters, plus an identity
- * and a display name for job lists.
+ * platform, the beam type, the horizontal field width, the stage position and extra named
+ * parameters, plus an identity and a display name for job lists.
  */
 using Rendario.Applications.SAL;
 using System.Collections.Generic;
@@ -25,6 +25,7 @@ namespace Rendario.Applications.Perseus.Project
             // A null beam type falls back to the electron beam.
             BeamType = beamType.HasValue ? beamType.Value : BeamType.Electron;
             Hfw = hfw;
+            StagePostion = stagePosition;
             // The dictionary and the list are reference types stored as given, so later changes by
             // the caller show through this job.
             AdditionalParameters = additionalParameters;

@@ -9,7 +9,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using Rendario.Applications.Perseus.HolderManager;
-using Rendario.Applications.Perseus.PegasusIO;
 using Rendario.Applications.SAL;
 using Rendario.Types;
 
@@ -207,10 +206,12 @@ namespace Rendario.Applications.Perseus.Project
     public class HolderFiducialLayer : LayerGroup
     {
         /// <summary>
-        /// Names itself "Fiducials" and marks itself fixed as soon as it is created.
+        /// Names itself "Fiducials", marks itself fixed as soon as it is created and keeps the
+        /// holder it belongs to.
         /// </summary>
         public HolderFiducialLayer(HolderLayer holder)
         {
+            Holder = holder;
             DisplayName = "Fiducials";
             IsFixed = true;
         }
