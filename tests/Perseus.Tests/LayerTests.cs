@@ -20,13 +20,14 @@ namespace Perseus.Tests
                 new ColorCorrelationData { Color = Color.FromArgb(0, 255, 0), GrayMin = 18, GrayMax = 22 }
             }).ToDictionary(m => (int)m.OldColor.R, m => m.NewColor);
 
-            // 10..22, then the wrapping range: 251..254 and 0..4.
-            Assert.Equal(13 + 4 + 5, maps.Count);
+            // 10..22, then the wrapping range: 250..255 and 0..5.
+            Assert.Equal(13 + 6 + 6, maps.Count);
             Assert.Equal(Color.FromArgb(15, 0, 0), maps[15]);
             Assert.Equal(Color.FromArgb(0, 0, 252), maps[252]);
             Assert.Equal(Color.FromArgb(0, 0, 3), maps[3]);
-            Assert.False(maps.ContainsKey(250));
-            Assert.False(maps.ContainsKey(5));
+            Assert.Equal(Color.FromArgb(0, 0, 250), maps[250]);
+            Assert.Equal(Color.FromArgb(0, 0, 255), maps[255]);
+            Assert.Equal(Color.FromArgb(0, 0, 5), maps[5]);
             Assert.Equal(Color.FromArgb(10, 10, 0), maps[20]);
             Assert.Equal(Color.FromArgb(0, 22, 0), maps[22]);
         }

@@ -83,10 +83,10 @@ namespace Rendario.Applications.Perseus.Project
 			var colorMaps = new Dictionary<System.Drawing.Color, ColorMap>();
 			foreach(var map in colorDatas)
 			{
-				for(var grayValue = 0; grayValue < 255; grayValue++)
+				for(var grayValue = 0; grayValue <= 255; grayValue++)
 				{
 					//These are the gray values to process
-					if((grayValue >= map.GrayMin && grayValue <= map.GrayMax) || (map.GrayMin > map.GrayMax && (grayValue > map.GrayMin || grayValue < map.GrayMax)))
+					if((grayValue >= map.GrayMin && grayValue <= map.GrayMax) || (map.GrayMin > map.GrayMax && (grayValue >= map.GrayMin || grayValue <= map.GrayMax)))
 					{
 						//Could be a gray value provided that when all the RGB values are the same
 						//Because we added transparency the Alpha channel can be ignored
