@@ -99,6 +99,16 @@ namespace Rendario.Applications.SAL
         /// Signal level of D segment
         /// </summary>
         public Segment D { get; set; }
+
+        /// <summary>
+        /// Constructor
+        /// </summary>
+        public DetectorCBS()
+            : base()
+        {
+            DetType = DetectorType.CBS;
+            Name = "CBS";
+        }
     }
 
     /// <summary>

@@ -68,7 +68,7 @@ namespace Rendario.Applications.SAL
             this.x = x;
             this.y = y;
             this.z = z;
-            this.r = r;
+            this.R = r;
             this.at = at;
         }
 

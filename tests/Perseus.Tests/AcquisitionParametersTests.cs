@@ -30,6 +30,9 @@ namespace Perseus.Tests
             var detector = Assert.IsType<DetectorETD>(xt.DetectorSettings);
             Assert.Same(dictionary[XtParameterKeys.DetectorSettings], detector);
             Assert.Equal(DetectorType.ETD, detector.DetType);
+            xt.DetectorSettings = new DetectorCBS();
+            Assert.Equal(DetectorType.CBS, xt.DetectorSettings.DetType);
+            Assert.Equal("CBS", xt.DetectorSettings.Name);
             Assert.Equal(5e-5, ((Length)dictionary[XtParameterKeys.Hfw]).Value, 15);
 
             dictionary[XtParameterKeys.Hfw] = "50 um";

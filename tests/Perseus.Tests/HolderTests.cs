@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
+using System.Threading;
 using System.Xml;
 using Rendario.Applications.Perseus.HolderManager;
 using Rendario.Applications.Perseus.Project;
@@ -57,6 +59,19 @@ namespace Perseus.Tests
             Assert.Equal(5, outline.Points.Count);
             Assert.Equal(-0.008, outline.Points[0].X.Value, 15);
             Assert.Equal(-0.005, outline.Points[0].Y.Value, 15);
+
+            var culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                var german = Read(SampleDocument());
+                Assert.Equal(0.65, german.FiducialDefinitions[0].XtSalReferenceImage.Threshold);
+                Assert.Equal(-0.0025, Assert.Single(german.SampleAreaDefinitons).Location.X.Value, 15);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
 
         [Fact]

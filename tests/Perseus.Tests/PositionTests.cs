@@ -17,9 +17,10 @@ namespace Perseus.Tests
             position.Z = new Length(4, LinearUnit.Millimeters);
             position.R = new Angle(-Math.PI / 2);
             position.AT = new Angle(0.1);
+            position.BT = new Angle(0.2);
 
             Assert.Equal(3 * Math.PI / 2, position.R.Value, 12);
-            Assert.Equal(StageAxisMask.X | StageAxisMask.Z | StageAxisMask.R | StageAxisMask.AT, position.AvailableAxes);
+            Assert.Equal(StageAxisMask.X | StageAxisMask.Z | StageAxisMask.R | StageAxisMask.AT | StageAxisMask.BT, position.AvailableAxes);
 
             var abs = Position.Abs(position);
             Assert.Equal(3e-6, abs.X.Value, 15);
@@ -28,7 +29,7 @@ namespace Perseus.Tests
 
             Assert.Equal(position.AvailableAxes, position.Copy().AvailableAxes);
             Assert.Equal(StageAxisMask.X | StageAxisMask.Z | StageAxisMask.R, position.Copy(true, false).AvailableAxes);
-            Assert.Equal(StageAxisMask.X | StageAxisMask.R | StageAxisMask.AT, position.Copy(false, true).AvailableAxes);
+            Assert.Equal(StageAxisMask.X | StageAxisMask.R | StageAxisMask.AT | StageAxisMask.BT, position.Copy(false, true).AvailableAxes);
         }
 
         [Fact]

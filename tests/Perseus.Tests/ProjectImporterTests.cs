@@ -1,6 +1,9 @@
 using System;
 using System.Drawing;
+using System.Collections.Generic;
+using System.Drawing.Drawing2D;
 using System.IO;
+using System.Runtime.Serialization;
 using Rendario.Applications.Perseus.Import_2_0_26;
 using Rendario.Applications.Perseus.Project;
 using Xunit;
@@ -34,6 +37,9 @@ namespace Perseus.Tests
                 }
             }
 
+            new TileData().RegistrationDetails.IsRegistered = true;
+            Assert.False(new TileData().RegistrationDetails.IsRegistered);
+
             int index = tiles.Tiles.EncodeTileLocation(0, 1);
             Assert.Equal(2, index);
             Assert.Equal(new Point(0, 1), tiles.Tiles.DecodeTileLocation(index));
@@ -44,6 +50,25 @@ namespace Perseus.Tests
             Assert.Equal(new PointF(10, 20), tiles.TransformHistory.LatestPoints()[0].Reference);
 
             Assert.Equal(100e-6 * 884 / 1024, tiles.TileVfw.Value, 15);
+        }
+
+        [Fact]
+        public void QueuedPyramidJobKeepsItsScaling()
+        {
+            var job = new PyramidDrawImageJob { SourceData = new PyramidSourceData { Scaling = new Matrix(2, 0, 0, 3, 4, 5) } };
+            var project = new PerseusProject();
+            typeof(PerseusProject).GetProperty("QueuedPyramidUpdates").SetValue(project, new Queue<PyramidUpdateJob>(new[] { job }));
+            string path = Path.GetTempFileName();
+            using (var stream = File.Create(path))
+            {
+                new DataContractSerializer(typeof(PerseusProject), null, int.MaxValue, false, true, null).WriteObject(stream, project);
+            }
+
+            var read = ProjectImporter.Read(path);
+            File.Delete(path);
+
+            var source = Assert.IsType<PyramidDrawImageJob>(read.QueuedPyramidUpdates.Peek()).SourceData;
+            Assert.Equal(new float[] { 2, 0, 0, 3, 4, 5 }, source.Scaling.Elements);
         }
     }
 }

@@ -58,7 +58,7 @@ namespace Rendario.Applications.Perseus.HolderManager
 
             try
             {
-                x = Convert.ToDouble(locationNodeX.InnerText.Trim());
+                x = Convert.ToDouble(locationNodeX.InnerText.Trim(), System.Globalization.CultureInfo.InvariantCulture);
             }
             catch
             {
@@ -72,7 +72,7 @@ namespace Rendario.Applications.Perseus.HolderManager
 
             try
             {
-                y = Convert.ToDouble(locationNodeY.InnerText.Trim());
+                y = Convert.ToDouble(locationNodeY.InnerText.Trim(), System.Globalization.CultureInfo.InvariantCulture);
             }
             catch
             {
@@ -96,7 +96,7 @@ namespace Rendario.Applications.Perseus.HolderManager
 
             try
             {
-                width = Convert.ToDouble(sizeNodeWidth.InnerText.Trim());
+                width = Convert.ToDouble(sizeNodeWidth.InnerText.Trim(), System.Globalization.CultureInfo.InvariantCulture);
             }
             catch
             {
@@ -110,7 +110,7 @@ namespace Rendario.Applications.Perseus.HolderManager
 
             try
             {
-                height = Convert.ToDouble(sizeNodeHeight.InnerText.Trim());
+                height = Convert.ToDouble(sizeNodeHeight.InnerText.Trim(), System.Globalization.CultureInfo.InvariantCulture);
             }
             catch
             {
@@ -132,7 +132,8 @@ namespace Rendario.Applications.Perseus.HolderManager
 
             try
             {
-                Length result = new Length(Convert.ToDouble(node.InnerText.Trim()), LinearUnit.Millimeters);
+                Length result = new Length(Convert.ToDouble(node.InnerText.Trim(),
+                  System.Globalization.CultureInfo.InvariantCulture), LinearUnit.Millimeters);
                 return result;
             }
             catch
@@ -151,7 +152,8 @@ namespace Rendario.Applications.Perseus.HolderManager
 
             try
             {
-                Angle result = new Angle(Convert.ToDouble(node.InnerText.Trim()), AngleUnit.Degrees);
+                Angle result = new Angle(Convert.ToDouble(node.InnerText.Trim(),
+                  System.Globalization.CultureInfo.InvariantCulture), AngleUnit.Degrees);
                 return result;
             }
             catch

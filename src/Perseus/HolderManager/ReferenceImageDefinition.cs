@@ -95,7 +95,8 @@ namespace Rendario.Applications.Perseus.HolderManager
                 {
                     try
                     {
-                        Threshold = Convert.ToDouble(thresholdNode.InnerText.Trim());
+                        Threshold = Convert.ToDouble(thresholdNode.InnerText.Trim(),
+                          System.Globalization.CultureInfo.InvariantCulture);
                         if ((Threshold.Value < 0) || (Threshold.Value > 1))
                             throw new Exception();
                     }

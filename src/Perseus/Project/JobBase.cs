@@ -261,10 +261,32 @@ namespace Rendario.Applications.Perseus.Project
             set;
         }
 
+        /// <summary>
+        /// A GDI+ matrix does not serialize; its elements are stored in scalingValues instead.
+        /// </summary>
+        [field: NonSerialized]
         public System.Drawing.Drawing2D.Matrix Scaling
         {
             get;
             set;
+        }
+
+        private float[] scalingValues;
+
+        [System.Runtime.Serialization.OnSerializing]
+        internal void OnSerializing(System.Runtime.Serialization.StreamingContext context)
+        {
+            scalingValues = Scaling == null ? null : Scaling.Elements;
+        }
+
+        [System.Runtime.Serialization.OnDeserialized]
+        internal void OnDeserialized(System.Runtime.Serialization.StreamingContext context)
+        {
+            if (scalingValues != null)
+            {
+                Scaling = new System.Drawing.Drawing2D.Matrix(scalingValues[0], scalingValues[1], scalingValues[2],
+                        scalingValues[3], scalingValues[4], scalingValues[5]);
+            }
         }
 
         public string ProjectLocation

@@ -82,8 +82,8 @@ namespace Rendario.Applications.Perseus.Project
 
         bool ICollection<KeyValuePair<TKey, TValue>>.Remove(KeyValuePair<TKey, TValue> item)
         {
-            // Removes by key alone; item.Value is not compared.
-            return Remove(item.Key);
+            // Removes only when both the key and the value match.
+            return ((ICollection<KeyValuePair<TKey, TValue>>)this).Contains(item) && Remove(item.Key);
         }
 
         public int Count

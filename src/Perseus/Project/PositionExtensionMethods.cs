@@ -14,7 +14,7 @@ namespace Rendario.Applications.Perseus.Project
 			var p = new Position();
 
 			if (source.HasAT && !ignoreTilt) { p.AT = source.AT; }
-			if (source.HasBT) { p.BT = source.BT; }
+			if (source.HasBT && !ignoreTilt) { p.BT = source.BT; }
 			if (source.HasR) { p.R = source.R; }
 			if (source.HasX) { p.X = source.X; }
 			if (source.HasY) { p.Y = source.Y; }

@@ -13,7 +13,7 @@ namespace Rendario.Applications.Perseus.Project
 		private bool queued;
 		private int column;
 		private int row;
-		private RegistrationDetails registrationDetails = RegistrationDetails.Empty;
+		private RegistrationDetails registrationDetails = new RegistrationDetails();
 		
 		
 		private TileImageRecord[][] tileImageRecords; //[channel][plane]
