@@ -18,210 +18,210 @@ namespace Rendario.Applications.Perseus.MicroscopeManager.La
         {
             get
             {
-                if (!this.parameters.ContainsKey("IsTransmittedLight"))
+                if (!this.parameters.ContainsKey(ChannelParameterKeys.IsTransmittedLight))
                 {
                     return false;
                 }
 
-                return (bool)this.parameters["IsTransmittedLight"];
+                return (bool)this.parameters[ChannelParameterKeys.IsTransmittedLight];
             }
 
-            set { this.parameters["IsTransmittedLight"] = value; }
+            set { this.parameters[ChannelParameterKeys.IsTransmittedLight] = value; }
         }
 
         public LaAcquisitionMode AcquisitionMode
         {
             get
             {
-                if (!this.parameters.ContainsKey("AcquisitionMode"))
+                if (!this.parameters.ContainsKey(ChannelParameterKeys.AcquisitionMode))
                 {
                     return default(LaAcquisitionMode);
                 }
 
-                return (LaAcquisitionMode)this.parameters["AcquisitionMode"];
+                return (LaAcquisitionMode)this.parameters[ChannelParameterKeys.AcquisitionMode];
             }
 
-            set { this.parameters["AcquisitionMode"] = value; }
+            set { this.parameters[ChannelParameterKeys.AcquisitionMode] = value; }
         }
 
         public string Name
         {
             get
             {
-                if (!this.parameters.ContainsKey("Name"))
+                if (!this.parameters.ContainsKey(ChannelParameterKeys.Name))
                 {
                     return string.Empty;
                 }
 
-                return (string)this.parameters["Name"];
+                return (string)this.parameters[ChannelParameterKeys.Name];
             }
 
-            set { this.parameters["Name"] = value; }
+            set { this.parameters[ChannelParameterKeys.Name] = value; }
         }
 
         public bool IsEnabled
         {
             get
             {
-                if (!this.parameters.ContainsKey("IsEnabled"))
+                if (!this.parameters.ContainsKey(ChannelParameterKeys.IsEnabled))
                 {
                     return false;
                 }
 
-                return (bool)this.parameters["IsEnabled"];
+                return (bool)this.parameters[ChannelParameterKeys.IsEnabled];
             }
 
-            set { this.parameters["IsEnabled"] = value; }
+            set { this.parameters[ChannelParameterKeys.IsEnabled] = value; }
         }
 
         public bool IsVisible
         {
             get
             {
-                if (!this.parameters.ContainsKey("IsVisible"))
+                if (!this.parameters.ContainsKey(ChannelParameterKeys.IsVisible))
                 {
                     return false;
                 }
 
-                return (bool)this.parameters["IsVisible"];
+                return (bool)this.parameters[ChannelParameterKeys.IsVisible];
             }
 
-            set { this.parameters["IsVisible"] = value; }
+            set { this.parameters[ChannelParameterKeys.IsVisible] = value; }
         }
 
         public Color Color
         {
             get
             {
-                if (!this.parameters.ContainsKey("Color"))
+                if (!this.parameters.ContainsKey(ChannelParameterKeys.Color))
                 {
                     return Colors.Black;
                 }
 
-                return (Color)this.parameters["Color"];
+                return (Color)this.parameters[ChannelParameterKeys.Color];
             }
 
-            set { this.parameters["Color"] = value; }
+            set { this.parameters[ChannelParameterKeys.Color] = value; }
         }
 
         public Percentage Intensity
         {
             get
             {
-                if (!this.parameters.ContainsKey("Intensity"))
+                if (!this.parameters.ContainsKey(ChannelParameterKeys.Intensity))
                 {
                     return Percentage.Zero;
                 }
                 
-                return (Percentage)this.parameters["Intensity"];
+                return (Percentage)this.parameters[ChannelParameterKeys.Intensity];
             }
 
-            set { this.parameters["Intensity"] = value; }
+            set { this.parameters[ChannelParameterKeys.Intensity] = value; }
         }
 
         public Dwell Exposure
         {
             get
             {
-                if (!this.parameters.ContainsKey("Exposure"))
+                if (!this.parameters.ContainsKey(ChannelParameterKeys.Exposure))
                 {
                     return Dwell.Empty;
                 }
 
-                return (Dwell)this.parameters["Exposure"];
+                return (Dwell)this.parameters[ChannelParameterKeys.Exposure];
             }
 
-            set { this.parameters["Exposure"] = value; }
+            set { this.parameters[ChannelParameterKeys.Exposure] = value; }
         }
 
         public ushort PixelMin
         {
             get
             {
-                if (!this.parameters.ContainsKey("PixelMin"))
+                if (!this.parameters.ContainsKey(ChannelParameterKeys.PixelMin))
                 {
                     return 0;
                 }
 
-                return (ushort)this.parameters["PixelMin"];
+                return (ushort)this.parameters[ChannelParameterKeys.PixelMin];
             }
 
-            set { this.parameters["PixelMin"] = value; }
+            set { this.parameters[ChannelParameterKeys.PixelMin] = value; }
         }
 
         public ushort PixelMax
         {
             get
             {
-                if (!this.parameters.ContainsKey("PixelMax"))
+                if (!this.parameters.ContainsKey(ChannelParameterKeys.PixelMax))
                 {
                     return ushort.MaxValue;
                 }
 
-                return (ushort)this.parameters["PixelMax"];
+                return (ushort)this.parameters[ChannelParameterKeys.PixelMax];
             }
 
-            set { this.parameters["PixelMax"] = value; }
+            set { this.parameters[ChannelParameterKeys.PixelMax] = value; }
         }
 
         public ushort ComputedPixelMin
         {
             get
             {
-                if (!this.parameters.ContainsKey("ComputedPixelMin"))
+                if (!this.parameters.ContainsKey(ChannelParameterKeys.ComputedPixelMin))
                 {
                     return 0;
                 }
 
-                return (ushort)this.parameters["ComputedPixelMin"];
+                return (ushort)this.parameters[ChannelParameterKeys.ComputedPixelMin];
             }
 
-            set { this.parameters["ComputedPixelMin"] = value; }
+            set { this.parameters[ChannelParameterKeys.ComputedPixelMin] = value; }
         }
 
         public ushort ComputedPixelMax
         {
             get
             {
-                if (!this.parameters.ContainsKey("ComputedPixelMax"))
+                if (!this.parameters.ContainsKey(ChannelParameterKeys.ComputedPixelMax))
                 {
                     return ushort.MaxValue;
                 }
 
-                return (ushort)this.parameters["ComputedPixelMax"];
+                return (ushort)this.parameters[ChannelParameterKeys.ComputedPixelMax];
             }
 
-            set { this.parameters["ComputedPixelMax"] = value; }
+            set { this.parameters[ChannelParameterKeys.ComputedPixelMax] = value; }
         }
 
         public Color CorrelationColor
         {
             get
             {
-                if (!this.parameters.ContainsKey("CorrelationColor"))
+                if (!this.parameters.ContainsKey(ChannelParameterKeys.CorrelationColor))
                 {
                     return Colors.Black;
                 }
 
-                return (Color) this.parameters["CorrelationColor"];
+                return (Color) this.parameters[ChannelParameterKeys.CorrelationColor];
             }
 
-            set { this.parameters["CorrelationColor"] = value; }
+            set { this.parameters[ChannelParameterKeys.CorrelationColor] = value; }
         }
 
         public double Opacity
         {
             get
             {
-                if (!this.parameters.ContainsKey("Opacity"))
+                if (!this.parameters.ContainsKey(ChannelParameterKeys.Opacity))
                 {
                     return 1.0;
                 }
 
-                return (double)this.parameters["Opacity"];
+                return (double)this.parameters[ChannelParameterKeys.Opacity];
             }
 
-            set { this.parameters["Opacity"] = value; }
+            set { this.parameters[ChannelParameterKeys.Opacity] = value; }
         }
 
         public bool IsActive { get { return false; } }
