@@ -14,8 +14,6 @@ using Rendario.Types;
 
 namespace Rendario.Applications.Perseus.Project
 {
-    using HolderManager;
-
     /// <summary>
     /// One reference mark of a holder, pairing its definition with a location that can later be
     /// changed apart from it.

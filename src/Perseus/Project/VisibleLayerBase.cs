@@ -1,7 +1,5 @@
 using System;
 using System.Runtime.Serialization;
-using PerseusDrawing = System.Drawing;
-using PerseusDrawing2D = System.Drawing.Drawing2D;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Drawing.Imaging;
