@@ -90,7 +90,7 @@ namespace Rendario.Applications.Perseus.Project
         }
 
         /// <summary>
-        /// Channel and Channels are independent ints; nothing shown checks one against the other.
+        /// Channel and Channels are independent ints; nothing here checks one against the other.
         /// </summary>
         public int Channel
         {
