@@ -71,13 +71,13 @@ namespace Rendario.Applications.Perseus.Project
                     maxY = p.Y;
             }
 
-            var width = new Length((double)(maxX - minX), unit);
-            var height = new Length((double)(maxY - minY), unit);
+            var width = new Length(maxX - minX, unit);
+            var height = new Length(maxY - minY, unit);
 
             size = new SizeLength(width, height);
             // Location is the box center, not its corner, to match how Left, Right, Top and Bottom
             // subtract and add half the size.
-            location = new PointLength(new Length((double)minX, unit) + (width / 2), new Length((double)minY, unit) + (height / 2));
+            location = new PointLength(new Length(minX, unit) + (width / 2), new Length(minY, unit) + (height / 2));
             angle = Angle.Empty;
         }
 
@@ -240,8 +240,8 @@ namespace Rendario.Applications.Perseus.Project
         }
 
         /// <summary>
-        /// True only when all three fields are null; the constructors shown never produce that from
-        /// non-null arguments.
+        /// True only when all three fields are null; the constructors never produce that from non-null
+        /// arguments.
         /// </summary>
         public bool IsNull()
         {

@@ -7,8 +7,6 @@ using Maps.Common.Services.LoggingService;
 using System.Runtime.Serialization;
 using System.Drawing.Drawing2D;
 using System.Drawing;
-using PerseusDrawing = System.Drawing;
-using PerseusDrawing2D = System.Drawing.Drawing2D;
 
 namespace Rendario.Applications.Perseus.Project
 {
@@ -18,7 +16,7 @@ namespace Rendario.Applications.Perseus.Project
 		private MicroscopePlatform platform;
 		private ObservableDictionary<string, object> acquisitionParameters;
 		private Position origin;
-		private ScanResolution scanResolution = new ScanResolution(512, 442);
+		private ScanResolution scanResolution = ScanResolution.Preset_512x442;
 		private Length pixelSize = new Length(0.1953125, LinearUnit.Micrometers);
 		private Length tileHfw = new Length(100, LinearUnit.Micrometers);
 		private Length totalHfw = new Length(0, LinearUnit.Micrometers);
@@ -85,7 +83,7 @@ namespace Rendario.Applications.Perseus.Project
 		{
 			get
 			{
-				return tileHfw * (double)ScanResolution.Height / (double)ScanResolution.Width;
+				return tileHfw * ScanResolution.Height / ScanResolution.Width;
 			}
 		}
 

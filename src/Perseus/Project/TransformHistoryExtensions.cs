@@ -16,8 +16,7 @@ namespace Rendario.Applications.Perseus.Project
 
 			foreach(var transform in self)
 			{
-				var td = transform.Transform;
-				result.Multiply(td, MatrixOrder.Append);
+				result.Multiply(transform.Transform, MatrixOrder.Append);
 			}
 
 			return result;
