@@ -95,8 +95,8 @@ namespace Rendario.Applications.Perseus.HolderManager
                 {
                     foreach (XmlNode sampleAreaNode in sampleAreaNodesTemp)
                     {
-                        SampleAreaDefinition samplePosition = new SampleAreaDefinition(sampleAreaNode);
-                        sampleAreaDefinitonsTemp.Add(samplePosition);
+                        SampleAreaDefinition sampleArea = new SampleAreaDefinition(sampleAreaNode);
+                        sampleAreaDefinitonsTemp.Add(sampleArea);
                     }
                 }
                 SampleAreaDefinitons = sampleAreaDefinitonsTemp;
